@@ -84,8 +84,11 @@ namespace UnityEngine
 				component.Call ("Start");
 			}
 			float end = now + seconds;
-			while (invokes.Count > 0 && invokes.Min (invoke => invoke.at) <= end) {
+			while (invokes.Count > 0) {
 				var due = invokes.MinBy (invoke => invoke.at);
+				if (due.at > end) {
+					break;
+				}
 				invokes.Remove (due);
 				now = due.at;
 				due.component.Call (due.methodName);
