@@ -76,6 +76,7 @@ public class GoogleMobileAdsImplement : MonoBehaviour
 			// nothing.
 			if (interstitial.IsLoaded()) {
 				interstitial.Show();
+				Invoke ("RequestInterstitial", 0.5f);
 			}
 		}
 		
@@ -202,7 +203,7 @@ public class GoogleMobileAdsImplement : MonoBehaviour
 		{
 				print ("Admob- HandleInterstitialClosed event received");
 				// Reloads the same InterstitialAd object after the user dismisses it.
-				interstitial.LoadAd (createAdRequest ());
+				((InterstitialAd) sender).LoadAd (createAdRequest ());
 		}
 		
 		public void HandleInterstitialLeftApplication (object sender, EventArgs args)

@@ -132,10 +132,10 @@ public class SessionTests
 		Take ();
 		ads.gameObject.SendMessage ("show_start_app_ad");
 		Assert.Contains ("AdMob interstitial", Take ());
+		Time.Advance (1);
+		Assert.Contains ("loads YOUR_INTERSTITIAL", Take ());
 
 		// Both empty: nothing shows.
-		Time.Advance (1);
-		Take ();
 		ads.ShowInterstitial ();
 		Assert.DoesNotContain (" shows", Take ());
 	}
