@@ -1,10 +1,6 @@
 using UnityEngine;
 
 
-#if !UNITY_WEBPLAYER
-#endif
-
-
 public class test : MonoBehaviour {
 		
 	// Use this for initialization
